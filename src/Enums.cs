@@ -42,3 +42,18 @@ enum VCM_MGR_NS_SETTING_PROXY_VALUE
     /// </summary>
     VCM_MGR_NS_PROXY_VALUE_NUM = 0x0003
 };
+
+/// <summary>
+/// Values of BasicPage.m_iStartPageDescription, whose bits AddDisplayPages sets: 1 TV pages,
+/// 2 photo and 4 music.
+/// </summary>
+enum HasDescriptionNumber
+{
+    Epg = 1,
+    Cm = 2,
+    EpgCm = 3,
+    Music = 4,
+    MusicEpg = 5,
+    MusicCm = 6,
+    MusicEpgCm = 7
+}

@@ -143,7 +143,7 @@ namespace Sony.PELVOVAN.Utility.Entertainment.SettingWizard
                     if (1 <= System.Convert.ToInt32(ReadFromRegistryLocal(BasicPage.REGISTRY_PATH, "AlzMgrEPG"))
                         || 1 <= System.Convert.ToInt32(ReadFromRegistryLocal(BasicPage.REGISTRY_PATH, "NSMgrEPG")))
                     {
-                        if (BasicPage.GetINSMgrServiceEnable((int)enumServiceList.SERVICE_EPG_SETTING, ref alzEpgOld))
+                        if (BasicPage.GetINSMgrServiceEnable((int)INSService.INS_Epg, ref alzEpgOld))
                             if (alzEpgOld == true)
                                 this.SelectUse = true;
                     }
@@ -156,7 +156,7 @@ namespace Sony.PELVOVAN.Utility.Entertainment.SettingWizard
                         if (1 <= System.Convert.ToInt32(ReadFromRegistryLocal(BasicPage.REGISTRY_PATH, "AlzMgrEPGDetail"))
                             || 1 <= System.Convert.ToInt32(ReadFromRegistryLocal(BasicPage.REGISTRY_PATH, "NSMgrEPGDetail")))
                         {
-                            if (BasicPage.GetINSMgrServiceEnable((int)enumServiceList.SERVICE_EPG_DETAIL, ref alzEpgDetailOld))
+                            if (BasicPage.GetINSMgrServiceEnable((int)INSService.INS_PROM, ref alzEpgDetailOld))
                                 if (alzEpgDetailOld == true)
                                     this.SelectUse = true;
                         }
@@ -182,18 +182,18 @@ namespace Sony.PELVOVAN.Utility.Entertainment.SettingWizard
                 if (BasicPage.m_bINSMgrInited)
                 {
                     //EPG：マスターコントロール設定
-                    if (false == BasicPage.SetINSMgrServiceEnable((int)enumParameterList.PARA_EPG, BasicPage.m_bRuntime))
+                    if (false == BasicPage.SetINSMgrServiceEnable((int)INSService.INS_VcmMgr, BasicPage.m_bRuntime))
                         bResult = false;
                     if (1 <= System.Convert.ToInt32(ReadFromRegistryLocal(BasicPage.REGISTRY_PATH, "AlzMgrEPG"))
                         || 1 <= System.Convert.ToInt32(ReadFromRegistryLocal(BasicPage.REGISTRY_PATH, "NSMgrEPG")))
                     {
-                        if (false == BasicPage.SetINSMgrServiceEnable((int)enumServiceList.SERVICE_EPG_SETTING, radioButtonUse.Checked))
+                        if (false == BasicPage.SetINSMgrServiceEnable((int)INSService.INS_Epg, radioButtonUse.Checked))
                             bResult = false;
                     }
                     if (1 <= System.Convert.ToInt32(ReadFromRegistryLocal(BasicPage.REGISTRY_PATH, "AlzMgrEPGDetail"))
                         || 1 <= System.Convert.ToInt32(ReadFromRegistryLocal(BasicPage.REGISTRY_PATH, "NSMgrEPGDetail")))
                     {
-                        if (false == BasicPage.SetINSMgrServiceEnable((int)enumServiceList.SERVICE_EPG_DETAIL, radioButtonUse.Checked))
+                        if (false == BasicPage.SetINSMgrServiceEnable((int)INSService.INS_PROM, radioButtonUse.Checked))
                             bResult = false;
                     }
                 }

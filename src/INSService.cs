@@ -19,7 +19,7 @@ namespace Sony.PELVOVAN.Utility.Entertainment.SettingWizard
         /// </summary>
         INS_CM,
         /// <summary>
-        /// 敬请期待广告服务
+        /// 敬请期待广告服务 (EpgPage switches EPG detail through this id)
         /// </summary>
         INS_PROM
     }

@@ -139,7 +139,7 @@ namespace Sony.PELVOVAN.Utility.Entertainment.SettingWizard
 			bRet = bRet && m_dataManager.WriteAttribute(new string[] { BasicPage.m_strChangeAttribute, BasicPage.m_strSettingElement }, new string[] { bChanged.ToString(), sCheckedId});			
 			if (this.radioButtonByHand.Checked)// log address and port
 			{
-				bRet = bRet && this.m_dataManager.WriteElementString( new string[] { this.m_strAddress, this.m_strPort },
+				bRet = bRet && m_dataManager.WriteElementString( new string[] { this.m_strAddress, this.m_strPort },
 					new string[]{ this.textBoxAddr.Text, this.textBoxPort.Text});
 			}
 

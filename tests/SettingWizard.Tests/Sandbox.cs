@@ -1,0 +1,53 @@
+using System;
+using System.IO;
+using Microsoft.Win32;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Sony.PELVOVAN.Utility.Entertainment.SettingWizard.Tests
+{
+    /// <summary>
+    /// What the tests touch: HKLM (MONO_REGISTRY_PATH), HKCU and the local data folder (HOME) and
+    /// the stand-ins' state, all set by test.runsettings, and the settings files under the common
+    /// application data folder, deleted here.
+    /// </summary>
+    internal static class Sandbox
+    {
+        public static readonly string UserDataFolder = Path.Combine(
+            Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
+            "Sony Corporation", "PELVOVAN Original Function Setting", "UserData");
+
+        public static string Application2Xml { get { return Path.Combine(UserDataFolder, "Application2.xml"); } }
+        public static string ApplicationXml { get { return Path.Combine(UserDataFolder, "Application.xml"); } }
+
+        /// <summary>Empties the registry, the stand-ins' state and the settings files.</summary>
+        public static void Reset()
+        {
+            foreach (string variable in new[] { "MONO_REGISTRY_PATH", "SETTINGWIZARD_STUBS" })
+            {
+                string dir = Environment.GetEnvironmentVariable(variable);
+                Assert.StartsWith("/tmp/settingwizard-tests/", dir);
+                DeleteFolder(dir);
+            }
+            DeleteFolder(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ".mono"));
+            DeleteFolder(Path.GetDirectoryName(UserDataFolder));
+        }
+
+        private static void DeleteFolder(string dir)
+        {
+            if (Directory.Exists(dir))
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        public static void SetLocal(string path, string name, object value)
+        {
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(path))
+            {
+                key.SetValue(name, value);
+            }
+        }
+    }
+}
