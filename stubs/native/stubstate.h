@@ -55,13 +55,16 @@ static inline int utf8_to_utf16(const char *s, wchar16 *buf, int size)
     return o;
 }
 
-/* The stand-ins' folder, created when missing. */
+/* The stand-ins' folder, created with its parents when missing. */
 static inline const char *stub_dir(void)
 {
     static char dir[4096];
     const char *env = getenv("SETTINGWIZARD_STUBS");
     if (env && *env) snprintf(dir, sizeof dir, "%s", env);
     else snprintf(dir, sizeof dir, "%s/.settingwizard-stubs", getenv("HOME") ? getenv("HOME") : ".");
+    for (char *p = dir + 1; *p; p++) {
+        if (*p == '/') { *p = 0; mkdir(dir, 0755); *p = '/'; }
+    }
     mkdir(dir, 0755);
     return dir;
 }
