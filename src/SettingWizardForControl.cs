@@ -625,9 +625,9 @@ namespace Sony.PELVOVAN.Utility.Entertainment.SettingWizard
             bool bChange = false;
             XmlReader xmlReader = null;
 
-            // A null name is not caught by this check, and strAppName.Length would throw outside
-            // the try. In any case the name does not affect which file is read.
-            if (strAppName == string.Empty || strAppName.Length == 0)
+            // A null or empty name falls back to the default. In any case the name does not affect
+            // which file is read.
+            if (string.IsNullOrEmpty(strAppName))
             {
                 strAppName = DEFAULT_APP_NAME;
             }

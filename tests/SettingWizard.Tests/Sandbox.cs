@@ -21,17 +21,17 @@ namespace Sony.PELVOVAN.Utility.Entertainment.SettingWizard.Tests
         public static string Application2Xml { get { return Path.Combine(UserDataFolder, "Application2.xml"); } }
         public static string ApplicationXml { get { return Path.Combine(UserDataFolder, "Application.xml"); } }
 
-        /// <summary>Empties the registry, the stand-ins' state and the settings files.</summary>
+        /// <summary>Empties the registry, the home folder, the stand-ins' state and the settings files.</summary>
         public static void Reset()
         {
-            foreach (string variable in new[] { "MONO_REGISTRY_PATH", "SETTINGWIZARD_STUBS" })
+            foreach (string variable in new[] { "MONO_REGISTRY_PATH", "SETTINGWIZARD_STUBS", "HOME" })
             {
                 string dir = Environment.GetEnvironmentVariable(variable);
                 Assert.StartsWith("/tmp/settingwizard-tests/", dir);
                 DeleteFolder(dir);
             }
-            DeleteFolder(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ".mono"));
             DeleteFolder(Path.GetDirectoryName(UserDataFolder));
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData));
         }
 
         private static void DeleteFolder(string dir)

@@ -117,6 +117,36 @@ namespace Sony.PELVOVAN.Utility.Entertainment.SettingWizard.Tests
             Application.DoEvents();
         }
 
+        /// <summary>Answers the next message box the wizard shows, so that no test waits on it.</summary>
+        public static void Answer(DialogResult answer)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (open.GetType().Name == "MessageBoxForm")
+                    {
+                        timer.Dispose();
+                        open.DialogResult = answer;
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        /// <summary>Waits up to five seconds for a file that another process writes.</summary>
+        public static string WaitForFile(string path)
+        {
+            for (int i = 0; i < 50 && !System.IO.File.Exists(path); i++)
+            {
+                Thread.Sleep(100);
+            }
+            Thread.Sleep(100);
+            return System.IO.File.ReadAllText(path);
+        }
+
         public void Dispose()
         {
             if (!Form.IsDisposed)
