@@ -152,7 +152,7 @@ namespace Sony.PELVOVAN.Utility.Entertainment.SettingWizard
                         try
                         {
                             //Take out  name and label
-                            int length = pathName.IndexOf("-") + 1;
+                            int length = pathName.LastIndexOf("-") + 1;
                             string Name = pathName.Substring(length, pathName.Length - length);
                             int nameID = int.Parse(Name);
                             length = pathName.IndexOf("\"") + 1;

@@ -1463,6 +1463,7 @@ namespace Sony.PELVOVAN.Utility.Entertainment.SettingWizard
         public void SetSengokuMisogi(string strAppName)
         {
             SettingDataManager SManager = new SettingDataManager();
+            SManager.SengokuControlInfo = this;
             this.m_Pages = SManager.GetAllSettingPages(strAppName);
         }
         /// <summary>

@@ -24,11 +24,21 @@ namespace Sony.PELVOVAN.Utility.Entertainment.SettingWizard.Tests
         /// <summary>Empties the registry, the home folder, the stand-ins' state and the settings files.</summary>
         public static void Reset()
         {
+            // The registry is emptied through its own calls, which keep Mono's cache of open keys right.
+            Registry.LocalMachine.DeleteSubKeyTree("SOFTWARE", false);
+            Registry.CurrentUser.DeleteSubKeyTree("SOFTWARE", false);
             foreach (string variable in new[] { "MONO_REGISTRY_PATH", "SETTINGWIZARD_STUBS", "HOME" })
             {
-                string dir = Environment.GetEnvironmentVariable(variable);
-                Assert.StartsWith("/tmp/settingwizard-tests/", dir);
-                DeleteFolder(dir);
+                Assert.StartsWith("/tmp/settingwizard-tests/", Environment.GetEnvironmentVariable(variable));
+            }
+            DeleteFolder(Environment.GetEnvironmentVariable("SETTINGWIZARD_STUBS"));
+            Directory.CreateDirectory(Environment.GetEnvironmentVariable("HOME"));
+            foreach (string dir in Directory.GetDirectories(Environment.GetEnvironmentVariable("HOME")))
+            {
+                if (Path.GetFileName(dir) != ".mono")
+                {
+                    DeleteFolder(dir);
+                }
             }
             DeleteFolder(Path.GetDirectoryName(UserDataFolder));
             Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData));
