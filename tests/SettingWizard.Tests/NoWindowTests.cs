@@ -128,12 +128,7 @@ namespace Sony.PELVOVAN.Utility.Entertainment.SettingWizard.Tests
         public void ApplyingSkipsFeaturesAlreadyChosen()
         {
             Wizard.SeedCapabilities(tv: false);
-            SettingDataManager manager = new SettingDataManager();
-            manager.InitializeWriteManager(null);
-            manager.StartWriteElement("PhotoData");
-            manager.WriteAttribute("Change", "True");
-            manager.EndWriteElement();
-            manager.CloseWriteManager();
+            Sandbox.SaveChanged("PhotoData");
             string music = Path.Combine(Path.GetTempPath(), "settingwizard-tests", "music");
 
             Assert.Equal(ReturnValue.Success, VNPDo.DoVNP(new List<string> { music }, new List<string>()));

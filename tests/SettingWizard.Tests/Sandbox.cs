@@ -52,6 +52,17 @@ namespace Sony.PELVOVAN.Utility.Entertainment.SettingWizard.Tests
             }
         }
 
+        /// <summary>Writes a settings file in which one page is marked chosen (Change TRUE).</summary>
+        public static void SaveChanged(string element)
+        {
+            SettingDataManager manager = new SettingDataManager();
+            manager.InitializeWriteManager(null);
+            manager.StartWriteElement(element);
+            manager.WriteAttribute("Change", "TRUE");
+            manager.EndWriteElement();
+            manager.CloseWriteManager();
+        }
+
         public static void SetLocal(string path, string name, object value)
         {
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(path))

@@ -41,12 +41,7 @@ namespace Sony.PELVOVAN.Utility.Entertainment.SettingWizard.Tests
         public void ASavedChangeHidesItsPageUnlessTheStepIsForced()
         {
             Wizard.SeedCapabilities(tv: true);
-            SettingDataManager manager = new SettingDataManager();
-            manager.InitializeWriteManager(null);
-            manager.StartWriteElement("EpgData");
-            manager.WriteAttribute("Change", "TRUE");
-            manager.EndWriteElement();
-            manager.CloseWriteManager();
+            Sandbox.SaveChanged("EpgData");
 
             using (Wizard wizard = new Wizard(japanese: true).Show())
             {
