@@ -40,6 +40,8 @@ namespace Sony.PELVOVAN.Utility.Entertainment.SettingWizard.Tests
         public void UnderJapaneseTheTvPagesShowWithTheRegionAndProxyPagesAfterTheEnd()
         {
             Wizard.SeedCapabilities(tv: true);
+            Sandbox.SetLocal(Wizard.Capability + @"\Application\RecordedTVAnalog", "z", "Zeta Recorder");
+            Sandbox.SetLocal(Wizard.Capability + @"\Application\RecordedTVAnalog", "a", "alpha viewer");
             using (Wizard wizard = new Wizard(japanese: true).Show())
             {
                 Assert.Equal(new[] { typeof(StartPage), typeof(MatureManager), typeof(EpgPage), typeof(CmPage),
@@ -47,6 +49,8 @@ namespace Sony.PELVOVAN.Utility.Entertainment.SettingWizard.Tests
                     wizard.Pages.Select(p => p.GetType()));
                 Assert.Equal(StringTable.START_PAGE_TEXT11 + StringTable.START_PAGE_DESCRIPTION1 + StringTable.START_PAGE_TEXT12,
                     StartText(wizard));
+                wizard.Next();
+                Assert.Equal("alpha viewer\nZeta Recorder", Wizard.Field<Label>(wizard.Page<MatureManager>(), "labelMature").Text);
             }
         }
 
