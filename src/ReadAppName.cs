@@ -504,6 +504,8 @@ namespace Sony.PELVOVAN.Utility.Entertainment.SettingWizard
 
             do
             {
+                // Each pass is judged on its own, so a retry that succeeds reports success.
+                bResult = true;
                 if (m_bVEPEnable == true)
                 {
                     string strName = @"PELVOVAN Original Function Setting";

@@ -942,9 +942,8 @@ namespace Sony.PELVOVAN.Utility.Entertainment.SettingWizard
 
             try
             {
-                // This reads from LocalMachine, while WriteReturnValueToRegistry writes under
-                // CurrentUser.
-                rKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(m_strVEESPath + @"\" + strAppName);
+                // Reads under CurrentUser, where WriteReturnValueToRegistry writes.
+                rKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(m_strVEESPath + @"\" + strAppName);
                 if (rKey != null)
                 {
                     // The cast to int throws when the value is missing or is not a DWORD. The

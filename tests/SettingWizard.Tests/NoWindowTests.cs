@@ -64,6 +64,7 @@ namespace Sony.PELVOVAN.Utility.Entertainment.SettingWizard.Tests
             const string root = @"SOFTWARE\Sony Corporation\PELVOVAN Original Function Setting\";
             Assert.Equal(3, Registry.CurrentUser.OpenSubKey(root + "Application.xml").GetValue("ReturnValue"));
             Assert.Equal(2, Registry.CurrentUser.OpenSubKey(root + "Viewer").GetValue("ReturnValue"));
+            Assert.Equal(2, new SettingDataManager().ReadReturnValueFromRegistry("Viewer"));
         }
 
         [Fact]
