@@ -203,8 +203,11 @@ namespace Sony.PELVOVAN.Utility.Entertainment.SettingWizard
                 {
                     newForm.AcceptButton = ((NetManagerPage)m_basicPage).buttonOK;
                 }
-                // Blocks until the dialog closes, with this page as owner.
+                // Blocks until the dialog closes, with this page as owner. The page is taken out
+                // before the dialog is disposed, so it lives on for the next click and the save.
                 newForm.ShowDialog(this);
+                newForm.Controls.Remove(m_basicPage);
+                newForm.Dispose();
             }
 
         }

@@ -300,9 +300,11 @@ namespace Sony.PELVOVAN.Utility.Entertainment.SettingWizard
                 rkregistry = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(path, true);
                 if (rkregistry != null)
                 {
-                    bIsRegionKeyExist = true;
                     if (name == EPGREGION_STRING)
                     {
+                        // Prefecture is written first, so only its write sees the key as it was
+                        // before the save.
+                        bIsRegionKeyExist = true;
                         if (rkregistry.GetValue(EPGREGION_STRING) != null)
                         {
                             bIsPrefectureExist = true;

@@ -369,6 +369,7 @@ namespace Sony.PELVOVAN.Utility.Entertainment.SettingWizard
                 launchFileProc.StartInfo.UseShellExecute = true;
                 launchFileProc.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
                 launchFileProc.Start();
+                launchFileProc.Dispose();
             }
             catch (System.Exception exp)
             {

@@ -159,6 +159,8 @@ namespace Sony.PELVOVAN.Utility.Entertainment.SettingWizard
 					else if (reader.Name.Equals(BasicPage.m_strSettingElement))
 					{
 						NetManagerEnum iValue = (NetManagerEnum)(Convert.ToInt32(reader.GetAttribute(reader.Name)));
+						// The radio handlers below mark the page changed; the loaded flag is kept.
+						bool bChanged = this.m_isChanged;
 						this.radioButtonIE.Checked = false;
 						this.radioButtonNoUse.Checked = false;
 						this.radioButtonByHand.Checked = false;
@@ -196,6 +198,7 @@ namespace Sony.PELVOVAN.Utility.Entertainment.SettingWizard
 								}
 								break;
 						}
+						this.m_isChanged = bChanged;
 					}
 					else
 					{

@@ -407,6 +407,7 @@ namespace Sony.PELVOVAN.Utility.Entertainment.SettingWizard
                 p1.StartInfo.WindowStyle = ProcessWindowStyle.Normal;                
 
                 p1.Start();
+                p1.Dispose();
                 
             }
             catch (Exception ex)

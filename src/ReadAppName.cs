@@ -284,8 +284,9 @@ namespace Sony.PELVOVAN.Utility.Entertainment.SettingWizard
             string sPath1 = "SOFTWARE\\Sony Corporation\\Emotional Player";
             string sPath2 = "SOFTWARE\\Sony Corporation\\PELVOVAN Media\\App";
             key = Registry.LocalMachine.OpenSubKey(sPath, false);
-            key1 = Registry.LocalMachine.OpenSubKey(sPath1, false);
-            key2 = Registry.LocalMachine.OpenSubKey(sPath2, false);
+            // The player and media keys are read, and closed, only when the service key exists.
+            key1 = key == null ? null : Registry.LocalMachine.OpenSubKey(sPath1, false);
+            key2 = key == null ? null : Registry.LocalMachine.OpenSubKey(sPath2, false);
 
             try
             {

@@ -1562,8 +1562,6 @@ namespace Sony.PELVOVAN.Utility.Entertainment.SettingWizard
             catch (Exception e)
             {
                 Console.WriteLine(e.ToString());
-
-                regkey = null;
             }
 
             if (regkey != null)

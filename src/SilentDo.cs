@@ -48,8 +48,6 @@ namespace Sony.PELVOVAN.Utility.Entertainment.SettingWizard
             catch (Exception ex)
             {
                 Console.WriteLine(ex.ToString());
-                key = null;
-
             }
             if (key != null)
             {

@@ -34,7 +34,6 @@ namespace Sony.PELVOVAN.Utility.Entertainment.SettingWizard
             catch (Exception ex)
             {
                 Console.WriteLine(ex.ToString());
-                rk = null;
             }
             if (rk != null)
             {
@@ -306,7 +305,7 @@ namespace Sony.PELVOVAN.Utility.Entertainment.SettingWizard
             {
                 PhotoPage photoWriter = new PhotoPage();
                 photoWriter.SelectUse = true;
-                // When folders are given, the registration result replaces this save result.
+                // When folders are given, their registration has to succeed as well.
                 photoResult = photoWriter.SaveSetting(false);
 
                 try
@@ -315,7 +314,7 @@ namespace Sony.PELVOVAN.Utility.Entertainment.SettingWizard
                     // failure.
                     if (lsPhotoFolder.Count != 0)
                     {
-                        photoResult = ReadAppName.RegeditFolder(lsPhotoFolder);
+                        photoResult = ReadAppName.RegeditFolder(lsPhotoFolder) && photoResult;
                     }
                 }
                 catch
@@ -350,13 +349,13 @@ namespace Sony.PELVOVAN.Utility.Entertainment.SettingWizard
                 MusicPage musicWriter = new MusicPage();
                 musicWriter.SelectUse = true;
 
-                // As with photos, registration replaces this result when folders are given.
+                // As with photos, registration has to succeed as well when folders are given.
                 musicResult = musicWriter.SaveSetting(false);
                 try
                 {
                     if (lsMusicFolder.Count != 0)
                     {
-                        musicResult = ReadAppName.RegeditFolder(lsMusicFolder);
+                        musicResult = ReadAppName.RegeditFolder(lsMusicFolder) && musicResult;
                     }
                 }
                 catch
